@@ -1,14 +1,12 @@
 namespace DataGet3
 {
     using DataGet3.Properties;
-    using DevExpress.Data;
     using DevExpress.Utils;
     using DevExpress.XtraBars;
     using DevExpress.XtraBars.Ribbon;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
     using DevExpress.XtraEditors.Repository;
-    using GraphZone;
     using Microsoft.Win32;
     using System;
     using System.ComponentModel;

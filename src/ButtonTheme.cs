@@ -3,7 +3,6 @@ using System.IO;
 using Microsoft.Win32;
 using System.Collections.Generic;
 using System.Drawing;
-using GraphZone;
 
 namespace DataGet3
 {
@@ -26,7 +25,7 @@ namespace DataGet3
             // Each subfolder must exist, or GetFiles throws DirectoryNotFoundException. Every file
             // in it must be an image the Bitmap constructor accepts. Images are appended and never
             // cleared. Their indices follow GetFiles order, which is not guaranteed to be sorted.
-            ImageSearch = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath) + @"\Skins\" + ThemeName + @"\List\");
+            ImageSearch = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Skins", ThemeName, "List"));
 
             foreach (string FilePaths in ImageSearch)
             {
@@ -35,21 +34,21 @@ namespace DataGet3
 
             // NavBar images go into the same imageList1, so their indices start after the List
             // images.
-            ImageSearch = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath) + @"\Skins\" + ThemeName + @"\NavBar\");
+            ImageSearch = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Skins", ThemeName, "NavBar"));
 
             foreach (string FilePaths in ImageSearch)
             {
                 frmMain.imageList1.Images.Add(new System.Drawing.Bitmap(FilePaths));
             }
 
-            ImageSearch = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath) + @"\Skins\" + ThemeName + @"\ToolTip\");
+            ImageSearch = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Skins", ThemeName, "ToolTip"));
 
             foreach (string FilePaths in ImageSearch)
             {
                 frmMain.ButtonTheme.Images.Add(new System.Drawing.Bitmap(FilePaths));
             }
 
-            ImageSearch = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath) + @"\Skins\" + ThemeName + @"\Buttons\");
+            ImageSearch = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Skins", ThemeName, "Buttons"));
 
             foreach (string FilePaths in ImageSearch)
             {
@@ -57,7 +56,7 @@ namespace DataGet3
             }
 
 
-            ImageSearch = Directory.GetFiles(Path.GetDirectoryName(Application.ExecutablePath) + @"\Skins\" + ThemeName + @"\Settings\");
+            ImageSearch = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Skins", ThemeName, "Settings"));
 
             foreach (string FilePaths in ImageSearch)
             {

@@ -271,6 +271,38 @@ namespace DataGet3
             create.SaveLists();
         }
 
+        public string[,] GetDownloadData()
+        {
+            int columns = GetMaxSegments();
+            if (columns == 0)
+            {
+                return null;
+            }
+            Downloader[] downloads = DownloadManager.Instance.Downloads.ToArray();
+            string[,] data = new string[downloads.Length, columns];
+            for (int i = 0; i <= downloads.Length - 1; i++)
+            {
+                // A download without file info yet keeps a null column 6, so no ".dsi" is written for it.
+                RemoteFileInfo info = downloads[i].RemoteFileInfo;
+                if (info != null)
+                {
+                    data[i, 0] = Convert.ToString(downloads[i].RequestedSegments);
+                    data[i, 1] = Convert.ToString(downloads[i].CreatedDateTime);
+                    data[i, 2] = info.MimeType;
+                    data[i, 3] = Convert.ToString(info.AcceptRanges);
+                    data[i, 4] = Convert.ToString(info.FileSize);
+                    data[i, 5] = Convert.ToString(info.LastModified);
+                    data[i, 6] = downloads[i].LocalFile;
+                    for (int s = 0; s <= Math.Min(downloads[i].Segments.Count, columns - 7) - 1; s++)
+                    {
+                        Segment seg = downloads[i].Segments[s];
+                        data[i, 7 + s] = seg.Index + "|" + seg.InitialStartPosition + "|" + seg.StartPosition + "|" + seg.EndPosition;
+                    }
+                }
+            }
+            return data;
+        }
+
         private int GetMaxSegments()
         {
             int SegmentL = 0;

@@ -6,7 +6,6 @@ using System.Xml;
 using DevExpress.XtraNavBar;
 using System.Windows.Forms;
 using System.Drawing;
-using GraphZone;
 using DevExpress.XtraTreeList.Nodes;
 using Windows7.DesktopIntegration;
 using System.Security.Cryptography;
@@ -1108,7 +1107,7 @@ namespace DataGet3
         /// <returns>A visszafejtett string</returns> 
         private string Decrypt(string cryptedString)
         {
-            if (String.IsNullOrEmpty(cryptedString))
+            if (String.IsNullOrWhiteSpace(cryptedString))
             {
                 return null;
             }

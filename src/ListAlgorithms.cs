@@ -618,7 +618,7 @@ namespace DataGet3
             lock (lockObj)
             {
                 main.CurrentSimDownL--;
-                TreeListColumn column = main.treeList1.Columns["Sebesség"];
+                TreeListColumn column = main.treeList1.Columns["speed"];
                 main.treeList1.Nodes[index].SetValue(column, null);
                 main.treeList1.Nodes[index].ImageIndex = 4;
                 main.treeList1.Nodes[index].SelectImageIndex = 4;
@@ -640,7 +640,7 @@ namespace DataGet3
                 // After the node moves to the last position it is addressed as Nodes[Count - 1]
                 // rather than by index, because the index passed in no longer points to it.
                 main.treeList1.SetNodeIndex(main.treeList1.Nodes[index], main.treeList1.Nodes.Count - 1);
-                TreeListColumn column = main.treeList1.Columns["Sebesség"];
+                TreeListColumn column = main.treeList1.Columns["speed"];
                 main.treeList1.Nodes[main.treeList1.Nodes.Count - 1].SetValue(column, null);
                 main.treeList1.Nodes[main.treeList1.Nodes.Count - 1].ImageIndex = 1;
                 main.treeList1.Nodes[main.treeList1.Nodes.Count - 1].SelectImageIndex = 1;
