@@ -1,0 +1,227 @@
+// Runs the program's Main window on its own UI thread for the tests, with the data files beside the runner,
+// and a local HTTP server for the downloads.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using DataGet3;
+using DevExpress.XtraTreeList;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    public static class App
+    {
+        public static Main Main;
+        private static Thread thread;
+        public static readonly string Dir = Path.GetDirectoryName(Application.ExecutablePath);
+        private static readonly string Shipped = Path.Combine(Dir, "..", "..", "..", "..", "src");
+
+        /// <summary>Fresh data files (shipped settings with the given changes, the given list lines), then a start.</summary>
+        public static void Open(Dictionary<string, string> settings = null, string[] lft = null, string[] his = null, string[] dli = null, params string[] args)
+        {
+            Close();
+            XmlDocument doc = new XmlDocument();
+            doc.Load(Path.Combine(Shipped, "DataGet.xml"));
+            foreach (KeyValuePair<string, string> setting in settings ?? new Dictionary<string, string>())
+            {
+                doc.GetElementsByTagName(setting.Key)[0].InnerText = setting.Value;
+            }
+            doc.Save(Path.Combine(Dir, "DataGet.xml"));
+            File.WriteAllLines(Path.Combine(Dir, "DataGet.lft"), lft ?? new string[0]);
+            File.WriteAllLines(Path.Combine(Dir, "DataGet.his"), his ?? new string[0]);
+            File.WriteAllLines(Path.Combine(Dir, "DataGet.dli"), dli ?? new string[0]);
+            Start(args);
+        }
+
+        public static void Start(params string[] args)
+        {
+            ManualResetEvent loaded = new ManualResetEvent(false);
+            thread = new Thread(() =>
+            {
+                Main = new Main(args);
+                Main.Load += (s, e) => loaded.Set();
+                Application.Run(Main);
+            });
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            Assert.True(loaded.WaitOne(30000), "Main did not load");
+        }
+
+        public static void Close()
+        {
+            if (thread != null && thread.IsAlive)
+            {
+                Main.BeginInvoke(new MethodInvoker(() => Main.Close()));
+                Assert.True(thread.Join(30000), "Main did not close");
+            }
+        }
+
+        public static T Do<T>(Func<T> f)
+        {
+            return (T)Main.Invoke(f);
+        }
+
+        public static void Do(Action a)
+        {
+            Main.Invoke(a);
+        }
+
+        public static void WaitFor(Func<bool> condition, int seconds = 30)
+        {
+            DateTime end = DateTime.Now.AddSeconds(seconds);
+            while (!(thread.IsAlive ? Do(condition) : condition()))
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Thread.Sleep(100);
+            }
+        }
+
+        /// <summary>Clicks the visible toolbar button with this caption on the form, as a user would.</summary>
+        public static void Click(Form form, string caption)
+        {
+            Do(() => form.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripButton>()).First(b => b.Text == caption && b.Available).PerformClick());
+        }
+
+        public static void Select(TreeList list, params int[] indices)
+        {
+            Do(() =>
+            {
+                list.SelectedIndices.Clear();
+                foreach (int i in indices)
+                {
+                    list.Items[i].Selected = true;
+                }
+            });
+        }
+
+        public static string Value(TreeList list, int node, string field)
+        {
+            return Do(() => Convert.ToString(list.Nodes[node].GetValue(list.Columns[field])));
+        }
+
+        public static string[] Links(TreeList list)
+        {
+            return Do(() => Enumerable.Range(0, list.Nodes.Count).Select(i => Convert.ToString(list.Nodes[i].GetValue(list.Columns["Link"]))).ToArray());
+        }
+
+        public static string NewFolder()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "dgtest-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            return folder + "/";
+        }
+
+        public static string Pending(string link, string folder, string note = " ")
+        {
+            return link + "|0| | |2026-01-01 10:00:00|" + note + "|" + folder;
+        }
+    }
+
+    /// <summary>
+    /// Serves Data at any path with Range support; "/missing..." answers 404, and "/cut..." breaks off its
+    /// first answer halfway. Delay (ms) is slept after each 16 KB chunk.
+    /// </summary>
+    public sealed class TestServer : IDisposable
+    {
+        private readonly HttpListener listener = new HttpListener();
+        private readonly HashSet<string> cut = new HashSet<string>();
+        public readonly List<string> Requests = new List<string>();
+        public readonly byte[] Data;
+        public readonly string Url;
+        public int Delay;
+
+        public TestServer(int size)
+        {
+            this.Data = new byte[size];
+            new Random(size).NextBytes(this.Data);
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            this.Url = "http://127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port + "/";
+            probe.Stop();
+            this.listener.Prefixes.Add(this.Url);
+            this.listener.Start();
+            new Thread(this.Serve) { IsBackground = true }.Start();
+        }
+
+        private void Serve()
+        {
+            while (this.listener.IsListening)
+            {
+                try
+                {
+                    HttpListenerContext context = this.listener.GetContext();
+                    ThreadPool.QueueUserWorkItem(_ => this.Answer(context));
+                }
+                catch
+                {
+                    return;
+                }
+            }
+        }
+
+        private void Answer(HttpListenerContext context)
+        {
+            string path = context.Request.Url.AbsolutePath;
+            string range = context.Request.Headers["Range"];
+            lock (this.Requests)
+            {
+                this.Requests.Add(path + " " + range);
+            }
+            HttpListenerResponse response = context.Response;
+            try
+            {
+                if (path.StartsWith("/missing"))
+                {
+                    response.StatusCode = 404;
+                    response.Close();
+                    return;
+                }
+                long start = 0, end = this.Data.Length - 1;
+                if (range != null)
+                {
+                    string[] bounds = range.Substring(6).Split('-');
+                    start = long.Parse(bounds[0]);
+                    end = bounds[1].Length > 0 ? long.Parse(bounds[1]) : end;
+                    response.StatusCode = 206;
+                    response.AddHeader("Content-Range", "bytes " + start + "-" + end + "/" + this.Data.Length);
+                }
+                response.AddHeader("Accept-Ranges", "bytes");
+                response.ContentType = "application/octet-stream";
+                response.ContentLength64 = end - start + 1;
+                bool breakOff;
+                lock (this.cut)
+                {
+                    breakOff = path.StartsWith("/cut") && this.cut.Add(path);
+                }
+                for (long at = start; at <= end; at += 16384)
+                {
+                    if (breakOff && at - start > (end - start) / 2)
+                    {
+                        response.Abort();
+                        return;
+                    }
+                    response.OutputStream.Write(this.Data, (int)at, (int)Math.Min(16384, end - at + 1));
+                    Thread.Sleep(this.Delay);
+                }
+                response.Close();
+            }
+            catch
+            {
+                response.Abort();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.listener.Close();
+        }
+    }
+}
