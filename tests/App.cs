@@ -20,7 +20,8 @@ namespace Tests
     public static class App
     {
         public static Main Main;
-        private static Thread thread;
+        // One UI thread runs every Main of the run, as the program has one for its whole life.
+        private static readonly Control Ui = StartUiThread();
         public static readonly string Dir = Path.GetDirectoryName(Application.ExecutablePath);
         private static readonly string Shipped = Path.Combine(Dir, "..", "..", "..", "..", "src");
 
@@ -41,44 +42,60 @@ namespace Tests
             Start(args);
         }
 
-        public static void Start(params string[] args)
+        private static Control StartUiThread()
         {
-            ManualResetEvent loaded = new ManualResetEvent(false);
-            thread = new Thread(() =>
+            Control ui = null;
+            ManualResetEvent ready = new ManualResetEvent(false);
+            Thread thread = new Thread(() =>
             {
-                Main = new Main(args);
-                Main.Load += (s, e) => loaded.Set();
-                Application.Run(Main);
+                ui = new Control();
+                ui.CreateControl();
+                ready.Set();
+                Application.Run();
             });
+            thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
-            Assert.True(loaded.WaitOne(30000), "Main did not load");
+            ready.WaitOne();
+            return ui;
+        }
+
+        public static void Start(params string[] args)
+        {
+            Do(() =>
+            {
+                Main = new Main(args);
+                Main.Show();
+            });
         }
 
         public static void Close()
         {
-            if (thread != null && thread.IsAlive)
+            if (Main != null)
             {
-                Main.BeginInvoke(new MethodInvoker(() => Main.Close()));
-                Assert.True(thread.Join(30000), "Main did not close");
+                Do(() => Main.Close());
             }
         }
 
         public static T Do<T>(Func<T> f)
         {
-            return (T)Main.Invoke(f);
+            return (T)Ui.Invoke(f);
         }
 
         public static void Do(Action a)
         {
-            Main.Invoke(a);
+            Ui.Invoke(a);
         }
 
         public static void WaitFor(Func<bool> condition, int seconds = 30)
         {
             DateTime end = DateTime.Now.AddSeconds(seconds);
-            while (!(thread.IsAlive ? Do(condition) : condition()))
+            while (!Do(condition))
             {
+                if (DateTime.Now > end)
+                {
+                    Console.WriteLine(string.Join(",", Links(Main.treeList1)) + " / " + string.Join(",", Links(Main.treeList2)) + " / " + Main.CurrentSimDownL + " / " + string.Join(",", Enumerable.Range(0, Main.treeList1.Nodes.Count).Select(i => Main.treeList1.Nodes[i].ImageIndex)));
+                }
                 Assert.True(DateTime.Now < end, "timed out");
                 Thread.Sleep(100);
             }
@@ -127,12 +144,12 @@ namespace Tests
 
     /// <summary>
     /// Serves Data at any path with Range support; "/missing..." answers 404, and "/cut..." breaks off its
-    /// first answer halfway. Delay (ms) is slept after each 16 KB chunk.
+    /// first transfer halfway. Delay (ms) is slept after each 16 KB chunk.
     /// </summary>
     public sealed class TestServer : IDisposable
     {
         private readonly HttpListener listener = new HttpListener();
-        private readonly HashSet<string> cut = new HashSet<string>();
+        private readonly Dictionary<string, int> answered = new Dictionary<string, int>();
         public readonly List<string> Requests = new List<string>();
         public readonly byte[] Data;
         public readonly string Url;
@@ -197,9 +214,11 @@ namespace Tests
                 response.ContentType = "application/octet-stream";
                 response.ContentLength64 = end - start + 1;
                 bool breakOff;
-                lock (this.cut)
+                lock (this.answered)
                 {
-                    breakOff = path.StartsWith("/cut") && this.cut.Add(path);
+                    // The first answer only tells the link's address; the second is the first transfer.
+                    this.answered[path] = this.answered.ContainsKey(path) ? this.answered[path] + 1 : 1;
+                    breakOff = path.StartsWith("/cut") && this.answered[path] == 2;
                 }
                 for (long at = start; at <= end; at += 16384)
                 {
