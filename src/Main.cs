@@ -337,7 +337,8 @@ namespace DataGet3
 
         private void barButtonItem11_ItemClick(object sender, ItemClickEventArgs e)
         {
-            new CustomizeToolBox().ShowDialog(this);
+            // Shown without a modal loop: the dialog ends itself with Dispose, which Mono's ShowDialog doesn't survive.
+            new CustomizeToolBox().Show(this);
         }
 
         public void EnableSpeedLimitSlider(bool enable)

@@ -101,10 +101,32 @@ namespace Tests
             }
         }
 
-        /// <summary>Clicks the visible toolbar button with this caption on the form, as a user would.</summary>
+        /// <summary>Clicks the visible toolbar button with this caption (a count in brackets may follow) on the form.</summary>
         public static void Click(Form form, string caption)
         {
-            Do(() => form.Controls.OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripButton>()).First(b => b.Text == caption && b.Available).PerformClick());
+            Do(() => Strips(form).SelectMany(s => s.Items.OfType<ToolStripButton>()).First(b => (b.Text == caption || b.Text.StartsWith(caption + " (")) && b.Available).PerformClick());
+        }
+
+        /// <summary>The same, for a button that opens a modal dialog: the click is left to the UI thread.</summary>
+        public static void ClickLater(Form form, string caption)
+        {
+            Ui.BeginInvoke(new MethodInvoker(() => Click(form, caption)));
+        }
+
+        public static IEnumerable<ToolStrip> Strips(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => c is ToolStrip ? new[] { (ToolStrip)c } : Strips(c));
+        }
+
+        public static Form Form(string name)
+        {
+            WaitFor(() => Application.OpenForms[name] != null);
+            return Do(() => Application.OpenForms[name]);
+        }
+
+        public static T Find<T>(Form form, string name) where T : Control
+        {
+            return Do(() => (T)form.Controls.Find(name, true)[0]);
         }
 
         public static void Select(TreeList list, params int[] indices)
