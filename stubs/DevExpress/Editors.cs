@@ -177,7 +177,7 @@ namespace DevExpress.XtraEditors.Controls
                 RadioButton button = new RadioButton();
                 button.Text = item.Description;
                 button.AutoSize = true;
-                button.Location = new Point(6, 4 + this.Count * 19);
+                button.Location = new Point(6, 3 + this.Count * 18);
                 this.owner.Controls.Add(button);
                 this.Add(item);
             }
