@@ -25,7 +25,6 @@ namespace Tests
             App.Open(null, null, null, null, file);
             Form addLinks = App.Form("AddLinks");
             Assert.Equal(new[] { "http://127.0.0.1/a.zip", "http://127.0.0.1/page" }, Items(addLinks));
-            App.Do(() => addLinks.Close());
             App.Close();
         }
 

@@ -69,12 +69,16 @@ namespace Tests
             });
         }
 
+        /// <summary>Closes the program's windows, Main (which saves) first; none is left for the finalizers.</summary>
         public static void Close()
         {
-            if (Main != null)
+            Do(() =>
             {
-                Do(() => Main.Close());
-            }
+                foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+                {
+                    form.Close();
+                }
+            });
         }
 
         public static T Do<T>(Func<T> f)
