@@ -10,8 +10,8 @@ dotnet build tests/Tests.csproj -nologo -v q || exit 1
 cd tests/bin/Debug/net48
 export MONO_IOMAP=all
 xvfb-run -a -s "-screen 0 1280x1024x24" mono xunit.console.exe Tests.dll -noshadow -noappdomain 2>&1 | tee /tmp/dataget-tests.log
-status=${PIPESTATUS[0]}
 summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' /tmp/dataget-tests.log | tail -n 1)
 read -r total errors failed skipped <<<"$(echo "$summary" | tr -dc '0-9 ' | tr -s ' ')"
 echo "$(( ${total:-0} - ${errors:-0} - ${failed:-0} - ${skipped:-0} )) passed, $(( ${errors:-0} + ${failed:-0} )) failed"
-[ -n "$summary" ] && exit "$status" || exit 1
+# Judged by the runner's summary: Mono may still print errors from finalizers after it, while shutting down.
+[ -n "$summary" ] && [ "${total:-0}" -gt 0 ] && [ $(( ${errors:-0} + ${failed:-0} )) -eq 0 ]
