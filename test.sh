@@ -9,7 +9,7 @@ fi
 dotnet build tests/Tests.csproj -nologo -v q || exit 1
 cd tests/bin/Debug/net48
 export MONO_IOMAP=all
-xvfb-run -a -s "-screen 0 1280x1024x24" mono xunit.console.exe Tests.dll -noshadow -noappdomain 2>&1 | tee /tmp/dataget-tests.log
+timeout 1800 xvfb-run -a -s "-screen 0 1280x1024x24" mono xunit.console.exe Tests.dll -noshadow -noappdomain 2>&1 | tee /tmp/dataget-tests.log
 summary=$(grep -o 'Total: [0-9]*, Errors: [0-9]*, Failed: [0-9]*, Skipped: [0-9]*' /tmp/dataget-tests.log | tail -n 1)
 read -r total errors failed skipped <<<"$(echo "$summary" | tr -dc '0-9 ' | tr -s ' ')"
 echo "$(( ${total:-0} - ${errors:-0} - ${failed:-0} - ${skipped:-0} )) passed, $(( ${errors:-0} + ${failed:-0} )) failed"
