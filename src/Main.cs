@@ -472,7 +472,14 @@ namespace DataGet3
             string[] titles = new string[] { "Letöltés befejezve", "Halott / Nem létező link", "Sikertelen letöltés" };
             if (this.PlaySoundAfterDL && File.Exists(sounds[kind - 1]))
             {
-                new System.Media.SoundPlayer(sounds[kind - 1]).Play();
+                try
+                {
+                    new System.Media.SoundPlayer(sounds[kind - 1]).Play();
+                }
+                catch
+                {
+                    // Without a sound device the notice is shown all the same.
+                }
             }
             this.BeginInvoke(new MethodInvoker(delegate
             {
