@@ -208,9 +208,7 @@ namespace DataGet3
             this.clipboardTimer.Start();
             if (this.args.Length > 0 && File.Exists(this.args[0]))
             {
-                AddLinks addLinks = new AddLinks();
-                addLinks.Show();
-                addLinks.AddArgs(this.args[0]);
+                this.ShowAddLinks().AddArgs(this.args[0]);
             }
         }
 
@@ -499,9 +497,17 @@ namespace DataGet3
 
         private void barButtonItem1_ItemClick(object sender, ItemClickEventArgs e)
         {
+            this.ShowAddLinks().Activate();
+        }
+
+        /// <summary>
+        /// A nyitott Linkek hozzáadása ablak, vagy egy új.
+        /// </summary>
+        private AddLinks ShowAddLinks()
+        {
             AddLinks addLinks = (AddLinks)Application.OpenForms["AddLinks"] ?? new AddLinks();
             addLinks.Show();
-            addLinks.Activate();
+            return addLinks;
         }
 
         private void barButtonItem2_ItemClick(object sender, ItemClickEventArgs e)
@@ -644,9 +650,7 @@ namespace DataGet3
             }
             if (links.Count > 0)
             {
-                AddLinks addLinks = (AddLinks)Application.OpenForms["AddLinks"] ?? new AddLinks();
-                addLinks.Show();
-                addLinks.AddArgsClipboard(links.ToArray());
+                this.ShowAddLinks().AddArgsClipboard(links.ToArray());
             }
         }
         #endregion
