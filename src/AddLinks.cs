@@ -460,7 +460,7 @@ namespace DataGet3
             {
                 if (this.barCheckItem3.Checked)
                 {
-                    string[] strArray = this.imageListBoxControl1.Items[0].Value.ToString().Split(new char[] { '/' });
+                    string[] strArray = this.imageListBoxControl1.Items[0].Value.ToString().Split('\n')[0].Split(new char[] { '/' });
                     string str = strArray[strArray.Length - 1];
                     try
                     {

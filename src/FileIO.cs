@@ -319,7 +319,8 @@ namespace DataGet3
             general.AppendChild(element);
             element.AppendChild(eText);
             element = doc.CreateElement("WindowPosition");
-            eText = doc.CreateTextNode(hnd.Location.X.ToString() + "|" + hnd.Location.Y.ToString());
+            Point position = (hnd.WindowState == FormWindowState.Minimized) ? hnd.RestoreBounds.Location : hnd.Location;
+            eText = doc.CreateTextNode(position.X.ToString() + "|" + position.Y.ToString());
             general.AppendChild(element);
             element.AppendChild(eText);
             element = doc.CreateElement("ColoumnWidth1");
@@ -972,7 +973,7 @@ namespace DataGet3
             dots = newFilename.Split('.');
             if (dots.Length > 1)
             {
-                string FileNamePath = null;
+                string FileNamePath = LocalFile;
                 string ext = "." + dots[dots.Length - 1];
                 newFilename=newFilename.Remove(newFilename.LastIndexOf('.'));
                 if (System.IO.File.Exists(newFilename + ext))
@@ -1169,6 +1170,7 @@ namespace DataGet3
                 }
                 catch { }
             }
+            fileReader.Close();
             return temp;
         }
 

@@ -437,7 +437,7 @@ namespace DataGet3
             tl.Nodes[index].SetValue(eta, o6);
         }
         private delegate int DelegateCreateNds(TreeList tl, string[] data, int percent, int imageindex, bool totop);
-        private delegate void DelegateDeleteDL(int index);
+        private delegate void DelegateDeleteDL(TreeListNode node);
         /// <summary>
         /// Sikeresen befejezett letöltés során a node-ok áthelyezése a listák között
         /// </summary>
@@ -498,13 +498,13 @@ namespace DataGet3
                     main.treeList2.BeginInvoke(new DelegateCreateNds(this.CreateNodes), main.treeList2, strings, 0, 3, true);
 
                     //listaelem törlése
-                    main.treeList1.BeginInvoke(new DelegateDeleteDL(this.DeleteDL), index);
+                    main.treeList1.BeginInvoke(new DelegateDeleteDL(this.DeleteDL), main.treeList1.Nodes[index]);
                 }
             }
             
         }
         
-        private void DeleteDL(int index)
+        private void DeleteDL(TreeListNode node)
         {
             Main main = (Main)Application.OpenForms["Main"];
 
@@ -514,7 +514,7 @@ namespace DataGet3
 
             lock (lockObj)
             {
-                main.treeList1.Nodes.RemoveAt(index);
+                main.treeList1.Nodes.Remove(node);
                 
                 main.RefreshStats();
                 // This is one of the three paths that lower CurrentSimDownL by one when a download
@@ -577,12 +577,12 @@ namespace DataGet3
                     main.treeList2.BeginInvoke(new DelegateCreateNds(this.CreateNodes), main.treeList2, strings, 0, 4, true);
 
                     //listaelem törlése
-                    main.treeList1.BeginInvoke(new DelegateDeleteDL(this.DeleteDL), index);
+                    main.treeList1.BeginInvoke(new DelegateDeleteDL(this.DeleteDL), main.treeList1.Nodes[index]);
                 }
             }
         }
         
-        private delegate void DelegateDownloadFailed(int index);
+        private delegate void DelegateDownloadFailed(TreeListNode node);
         /// <summary>
         /// Sikertelen letöltés esetén a listaelemet időtúllépésnél a lista végére helyezi, egyébként hibásnak jelöli
         /// </summary>
@@ -600,16 +600,16 @@ namespace DataGet3
                     // WhenTimeOut chooses between two outcomes. When it is true the failed entry
                     // goes to the end of the pending list with image 1 so it can be retried later.
                     // Otherwise it stays in place and is marked with image 4.
-                    main.treeList1.BeginInvoke(new DelegateDownloadFailed(this.DownloadBackToEndofList), index);
+                    main.treeList1.BeginInvoke(new DelegateDownloadFailed(this.DownloadBackToEndofList), main.treeList1.Nodes[index]);
                 }
                 else
                 {
-                    main.treeList1.BeginInvoke(new DelegateDownloadFailed(this.DownloadXIcon), index);
+                    main.treeList1.BeginInvoke(new DelegateDownloadFailed(this.DownloadXIcon), main.treeList1.Nodes[index]);
                 }
             }
             
         }
-        private void DownloadXIcon(int index)
+        private void DownloadXIcon(TreeListNode node)
         {
             Main main = (Main)Application.OpenForms["Main"];
 
@@ -619,16 +619,16 @@ namespace DataGet3
             {
                 main.CurrentSimDownL--;
                 TreeListColumn column = main.treeList1.Columns["speed"];
-                main.treeList1.Nodes[index].SetValue(column, null);
-                main.treeList1.Nodes[index].ImageIndex = 4;
-                main.treeList1.Nodes[index].SelectImageIndex = 4;
+                node.SetValue(column, null);
+                node.ImageIndex = 4;
+                node.SelectImageIndex = 4;
             }
             if (main.StartQuery())
             {
                 main.AfterAllDownloadFinished();
             }
         }
-        private void DownloadBackToEndofList(int index)
+        private void DownloadBackToEndofList(TreeListNode node)
         {
             Main main = (Main)Application.OpenForms["Main"];
 
@@ -637,9 +637,8 @@ namespace DataGet3
             lock (lockObj)
             {
                 main.CurrentSimDownL--;
-                // After the node moves to the last position it is addressed as Nodes[Count - 1]
-                // rather than by index, because the index passed in no longer points to it.
-                main.treeList1.SetNodeIndex(main.treeList1.Nodes[index], main.treeList1.Nodes.Count - 1);
+                // After the node moves to the last position it is addressed as Nodes[Count - 1].
+                main.treeList1.SetNodeIndex(node, main.treeList1.Nodes.Count - 1);
                 TreeListColumn column = main.treeList1.Columns["speed"];
                 main.treeList1.Nodes[main.treeList1.Nodes.Count - 1].SetValue(column, null);
                 main.treeList1.Nodes[main.treeList1.Nodes.Count - 1].ImageIndex = 1;

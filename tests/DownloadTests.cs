@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -95,6 +96,35 @@ namespace Tests
                 Assert.Equal(0, App.Main.CurrentSimDownL);
                 App.Close();
             }
+        }
+
+        [Fact]
+        public void EndsAndFailuresQueuedBehindEachOtherEachTakeTheirOwnEntry()
+        {
+            const string url = "http://127.0.0.1/";
+            string folder = App.NewFolder();
+            App.Open(Settings(folder, "False"), "abcd".Select(c => App.Pending(url + c, folder)).ToArray());
+            App.Do(() =>
+            {
+                foreach (int i in Enumerable.Range(0, 4))
+                {
+                    App.Main.treeList1.Nodes[i].SetValue(App.Main.treeList1.Columns["decryptedlink"], url + "abcd"[i]);
+                }
+                App.Main.CurrentSimDownL = 3;
+            });
+            // The download threads report while the UI thread is busy, so all three answers queue up behind each other.
+            ManualResetEvent busy = new ManualResetEvent(false);
+            App.Main.BeginInvoke(new Action(() => busy.WaitOne()));
+            object change = Activator.CreateInstance(typeof(DataGet3.Main).Assembly.GetType("DataGet3.ListAlgorithms"));
+            change.GetType().GetMethod("DownloadEnded").Invoke(change, new object[] { url + "a" });
+            change.GetType().GetMethod("DownloadEnded").Invoke(change, new object[] { url + "c" });
+            change.GetType().GetMethod("DownloadFailed").Invoke(change, new object[] { url + "b" });
+            busy.Set();
+            App.WaitFor(() => App.Main.CurrentSimDownL == 0);
+            Assert.Equal(new[] { url + "c", url + "a" }, App.Links(App.Main.treeList2));
+            Assert.Equal(new[] { url + "b", url + "d" }, App.Links(App.Main.treeList1));
+            Assert.Equal(new[] { 4, 0 }, App.Do(() => new[] { App.Main.treeList1.Nodes[0].ImageIndex, App.Main.treeList1.Nodes[1].ImageIndex }));
+            App.Close();
         }
 
         private static long PausedAt(string file)

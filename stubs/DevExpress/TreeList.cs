@@ -137,6 +137,11 @@ namespace DevExpress.XtraTreeList.Nodes
         {
             this.treeList.RemoveNode(this.List[index]);
         }
+
+        public void Remove(TreeListNode node)
+        {
+            this.treeList.RemoveNode(node);
+        }
     }
 
     public class TreeListMultiSelection
