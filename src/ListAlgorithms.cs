@@ -637,12 +637,11 @@ namespace DataGet3
             lock (lockObj)
             {
                 main.CurrentSimDownL--;
-                // After the node moves to the last position it is addressed as Nodes[Count - 1].
                 main.treeList1.SetNodeIndex(node, main.treeList1.Nodes.Count - 1);
                 TreeListColumn column = main.treeList1.Columns["speed"];
-                main.treeList1.Nodes[main.treeList1.Nodes.Count - 1].SetValue(column, null);
-                main.treeList1.Nodes[main.treeList1.Nodes.Count - 1].ImageIndex = 1;
-                main.treeList1.Nodes[main.treeList1.Nodes.Count - 1].SelectImageIndex = 1;
+                node.SetValue(column, null);
+                node.ImageIndex = 1;
+                node.SelectImageIndex = 1;
             }
             if (main.StartQuery())
             {
