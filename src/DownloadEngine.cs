@@ -5,7 +5,6 @@ namespace DataGet3
     using System.ComponentModel;
     using System.Windows.Forms;
     using MyDownloader.Core;
-    using DataGet3;
     using Windows7.DesktopIntegration.WindowsForms;
     
     public partial class DownloadEngine
@@ -26,10 +25,10 @@ namespace DataGet3
 
         private static void bw_DoWork(object sender, DoWorkEventArgs e)
         {
-            string[] D = Convert.ToString(e.Argument).Split('\n');
+            string[] linkAndTarget = Convert.ToString(e.Argument).Split('\n');
             string sitelink, whereto = null;
-            sitelink = D[0];
-            whereto = D[1];
+            sitelink = linkAndTarget[0];
+            whereto = linkAndTarget[1];
 
             DecryptEngine decrypt = new DecryptEngine();
             string[] returnedvalues = decrypt.GetDL(sitelink);
@@ -54,14 +53,14 @@ namespace DataGet3
 			string[] retrieved = Convert.ToString(e.Result).Split('\n');
             // Slot 0 holds the original link, which identifies the list node. Slot 4 holds the
             // resolved address. The null slots leave the other columns as they are.
-            string[] joinran = { retrieved[2], null, null, null, retrieved[0], null };
+            string[] nodeValues = { retrieved[2], null, null, null, retrieved[0], null };
 			Main main1 = (Main)Application.OpenForms["Main"];
             ListAlgorithms change = new ListAlgorithms();
             // Nothing starts unless ContinueDl allows it for this link and address, so a link
             // paused or removed during resolution stays idle.
             if (change.ContinueDl(retrieved[2], retrieved[0])==true)
             {
-                change.ChangeNodeValues(main1.treeList1, joinran, 0, false);
+                change.ChangeNodeValues(main1.treeList1, nodeValues, 0, false);
                 if (retrieved[0] == "")
                 {
                     main1.PlaySoundAndDisplayToolTip(2, retrieved[2]);
@@ -74,39 +73,39 @@ namespace DataGet3
                     // another copy and fire the completion work again.
                     DownloadManager.Instance.DownloadEnded -= new EventHandler<DownloaderEventArgs>(Instance_DownloadEnded);
                     DownloadManager.Instance.DownloadEnded += new EventHandler<DownloaderEventArgs>(Instance_DownloadEnded);
-                    ResourceLocation location2 = ResourceLocation.FromURL(Convert.ToString(retrieved[0]));
-                    FileIO change2 = new FileIO();
+                    ResourceLocation location2 = ResourceLocation.FromURL(retrieved[0]);
+                    FileIO FIO = new FileIO();
                     // A ".dg!" file at the target path with resume data means an earlier transfer
                     // can continue from its saved segments instead of starting over.
-                    if (change2.ResumeDownload(retrieved[1] + ".dg!") == true)
+                    if (FIO.ResumeDownload(retrieved[1] + ".dg!") == true)
                     {
-                        string[] serialize = new string[4];
-                        string[] smonth3 = change2.LoadDSIFile(retrieved[1] + ".dg!");
+                        string[] segmentFields = new string[4];
+                        string[] resumeData = FIO.LoadDSIFile(retrieved[1] + ".dg!");
                         // The saved data holds the position, date, MIME type, range support, file
                         // size and last-modified time at indices 0 to 5. Segment lines start at
                         // index 6.
-                        int pos = Convert.ToInt32(smonth3[0]);
-                        DateTime date1 = Convert.ToDateTime(smonth3[1]);
+                        int pos = Convert.ToInt32(resumeData[0]);
+                        DateTime date1 = Convert.ToDateTime(resumeData[1]);
                         RemoteFileInfo fileinfo1 = new RemoteFileInfo();
-                        fileinfo1.MimeType = smonth3[2];
-                        fileinfo1.AcceptRanges = Convert.ToBoolean(smonth3[3]);
-                        fileinfo1.FileSize = Convert.ToInt64(smonth3[4]);
-                        fileinfo1.LastModified = Convert.ToDateTime(smonth3[5]);
+                        fileinfo1.MimeType = resumeData[2];
+                        fileinfo1.AcceptRanges = Convert.ToBoolean(resumeData[3]);
+                        fileinfo1.FileSize = Convert.ToInt64(resumeData[4]);
+                        fileinfo1.LastModified = Convert.ToDateTime(resumeData[5]);
                         List<Segment> segments1 = new List<Segment>();
                         // The upper bound stops one short of the last entry, so the final element
                         // is never read as a segment.
-                        for (int i = 6; i <= smonth3.Length-2; i++)
+                        for (int i = 6; i <= resumeData.Length-2; i++)
                         {
-                            if (smonth3[i] != "")
+                            if (resumeData[i] != "")
                             {
                                 // Each segment line holds index|initial start|current start|end.
                                 // For example, "0|0|4096|1048575" resumes segment 0 at byte 4096.
-                                serialize = smonth3[i].Split('|');
+                                segmentFields = resumeData[i].Split('|');
                                 Segment seg = new Segment();
-                                seg.Index = Convert.ToInt32(serialize[0]);
-                                seg.InitialStartPosition = Convert.ToInt64(serialize[1]);
-                                seg.StartPosition = Convert.ToInt64(serialize[2]);
-                                seg.EndPosition = Convert.ToInt64(serialize[3]);
+                                seg.Index = Convert.ToInt32(segmentFields[0]);
+                                seg.InitialStartPosition = Convert.ToInt64(segmentFields[1]);
+                                seg.StartPosition = Convert.ToInt64(segmentFields[2]);
+                                seg.EndPosition = Convert.ToInt64(segmentFields[3]);
                                 segments1.Add(seg);
                             }
                         }
@@ -181,7 +180,7 @@ namespace DataGet3
 
         public void Timer_Tick(object sender, EventArgs e)
         {
-            string[] joinran = new string[6];
+            string[] nodeValues = new string[6];
             int overall = 0;
             int total = 0;
             try
@@ -193,10 +192,10 @@ namespace DataGet3
                     {
                         overall = Convert.ToInt32(DownloadManager.Instance.Downloads[u].Progress);
                         main1.percents[u] = Convert.ToInt32(DownloadManager.Instance.Downloads[u].Progress);
-                        joinran[4] = Convert.ToString(DownloadManager.Instance.Downloads[u].ResourceLocation);
+                        nodeValues[4] = Convert.ToString(DownloadManager.Instance.Downloads[u].ResourceLocation);
                         // The rate is scaled to a whole number. For example, a rate of 100000
                         // gives 100000 / 100 * 0.095000703125 = 95.0007, which shows as "95 KB/s".
-                        joinran[1] = Convert.ToString(Math.Truncate(DownloadManager.Instance.Downloads[u].Rate / 100 * 0.095000703125)) + " KB/s";
+                        nodeValues[1] = Convert.ToString(Math.Truncate(DownloadManager.Instance.Downloads[u].Rate / 100 * 0.095000703125)) + " KB/s";
                         // The same truncated value is summed so the status bar total matches the
                         // per-row figures.
                         total = total + Convert.ToInt32(Math.Truncate(DownloadManager.Instance.Downloads[u].Rate / 100 * 0.095000703125));
@@ -205,27 +204,27 @@ namespace DataGet3
                         // "4 MB" and 500,000 bytes as "488 KB".
                         if ((DownloadManager.Instance.Downloads[u].FileSize / 1048576) != 0)
                         {
-                            joinran[2] = Convert.ToString(DownloadManager.Instance.Downloads[u].FileSize / 1048576) + " MB";
+                            nodeValues[2] = Convert.ToString(DownloadManager.Instance.Downloads[u].FileSize / 1048576) + " MB";
                         }
                         else
                         {
-                            joinran[2] = Convert.ToString(DownloadManager.Instance.Downloads[u].FileSize / 1024) + " KB";
+                            nodeValues[2] = Convert.ToString(DownloadManager.Instance.Downloads[u].FileSize / 1024) + " KB";
                         }
 
                         if ((DownloadManager.Instance.Downloads[u].Transfered / 1048576) != 0)
                         {
-                            joinran[3] = Convert.ToString(DownloadManager.Instance.Downloads[u].Transfered / 1048576) + " MB";
+                            nodeValues[3] = Convert.ToString(DownloadManager.Instance.Downloads[u].Transfered / 1048576) + " MB";
                         }
                         else
                         {
-                            joinran[3] = Convert.ToString(DownloadManager.Instance.Downloads[u].Transfered / 1024) + " KB";
+                            nodeValues[3] = Convert.ToString(DownloadManager.Instance.Downloads[u].Transfered / 1024) + " KB";
                         }
 
-                        // When Left reports this many whole seconds, the remaining-time column is
-                        // left empty.
-                        if (Math.Truncate(DownloadManager.Instance.Downloads[u].Left.TotalSeconds) == 922337203685)
+                        // When Left reports as many whole seconds as TimeSpan.MaxValue, the
+                        // remaining-time column is left empty.
+                        if (Math.Truncate(DownloadManager.Instance.Downloads[u].Left.TotalSeconds) == Math.Truncate(TimeSpan.MaxValue.TotalSeconds))
                         {
-                            joinran[5] = null;
+                            nodeValues[5] = null;
                         }
                         else
                         {
@@ -234,11 +233,11 @@ namespace DataGet3
                             // hours shows as 01:00:00.
                             DateTime Day1 = new DateTime(DownloadManager.Instance.Downloads[u].Left.Ticks);
                             string time2 = Day1.ToString("HH:mm:ss");
-                            joinran[5] = time2;
+                            nodeValues[5] = time2;
                         }
 
                         ListAlgorithms change = new ListAlgorithms();
-                        change.ChangeNodeValues(main1.treeList1, joinran, overall, true);
+                        change.ChangeNodeValues(main1.treeList1, nodeValues, overall, true);
 
                         // The window and taskbar progress follow a single download only, and only
                         // when exactly one is running.
