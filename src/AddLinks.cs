@@ -11,7 +11,6 @@ namespace DataGet3
     using System;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Security.Permissions;
     using System.Text.RegularExpressions;
     using System.Windows.Forms;
 
@@ -102,33 +101,33 @@ namespace DataGet3
             try
             {
                 string text = System.Windows.Forms.Clipboard.GetText();
-                bool flag = false;
+                bool invalidFound = false;
                 // The clipboard is split on '\r' only. The '\n' left on each piece from CRLF line
                 // ends is removed by the whitespace strip below. Blank pieces fail validation, so
                 // they also raise the warning.
-                foreach (string str2 in text.Split(new char[] { '\r' }))
+                foreach (string line in text.Split(new char[] { '\r' }))
                 {
-                    string str3 = Regex.Replace(str2, @"\s", "");
-                    string str4 = str3;
-                    if (Uri.IsWellFormedUriString(str3, UriKind.Absolute))
+                    string input = Regex.Replace(line, @"\s", "");
+                    string navString = input;
+                    if (Uri.IsWellFormedUriString(input, UriKind.Absolute))
                     {
-                        str3 = str3.ToUpper();
+                        input = input.ToUpper();
                         try
                         {
-                            this.GetIcon(str3);
-                            this.imageListBoxControl1.Items.Add(str4, this.imageList1.Images.Count - 1);
+                            this.GetIcon(input);
+                            this.imageListBoxControl1.Items.Add(navString, this.imageList1.Images.Count - 1);
                         }
                         catch
                         {
-                            this.imageListBoxControl1.Items.Add(str4, 1);
+                            this.imageListBoxControl1.Items.Add(navString, 1);
                         }
                     }
                     else
                     {
-                        flag = true;
+                        invalidFound = true;
                     }
                 }
-                if (flag)
+                if (invalidFound)
                 {
                     this.toolTipController1.ShowHint("A vágólap nem megfelelõ formátumú link(ek)et tartalmaz. Csak a megfelelõek kerültek beillesztésre.", "Nem megfelelõ linkformátum a vágólapon!", ToolTipLocation.RightBottom, System.Windows.Forms.Control.MousePosition);
                 }
@@ -158,16 +157,16 @@ namespace DataGet3
             // Slot layout as filled here: 0 is the link, 5 is the time added, 6 is the note, 8 is
             // the target folder; 1-4 and 7 are null.
             string[] downloadData = new string[9];
-            bool flag = false;
+            bool alreadyListed = false;
             for (int i = 0; i <= (this.imageListBoxControl1.ItemCount - 1); i++)
             {
                 // A note is stored in the item value itself as "link\nnote". Splitting on '\n'
                 // separates the two again.
                 if (Convert.ToString(this.imageListBoxControl1.Items[i].Value).Contains("\n"))
                 {
-                    string[] strArray2 = Convert.ToString(this.imageListBoxControl1.Items[i].Value).Split(new char[] { '\n' });
-                    downloadData[0] = strArray2[0];
-                    downloadData[6] = strArray2[1];
+                    string[] linkAndNote = Convert.ToString(this.imageListBoxControl1.Items[i].Value).Split(new char[] { '\n' });
+                    downloadData[0] = linkAndNote[0];
+                    downloadData[6] = linkAndNote[1];
                 }
                 else
                 {
@@ -197,15 +196,15 @@ namespace DataGet3
                     // should start at once and 0 otherwise.
                     if (algorithms.CreateNodes(main.treeList1, downloadData, 0, 1, false) == 1)
                     {
-                        flag = true;
+                        alreadyListed = true;
                     }
                 }
                 else if (algorithms.CreateNodes(main.treeList1, downloadData, 0, 0, false) == 1)
                 {
-                    flag = true;
+                    alreadyListed = true;
                 }
             }
-            if (flag)
+            if (alreadyListed)
             {
                 System.Windows.Forms.MessageBox.Show("Néhány link már benne van a listában!");
             }
@@ -234,8 +233,8 @@ namespace DataGet3
                 {
                     // Keeps only the part before the first '\n', which drops the note. Items
                     // without a note are written back unchanged.
-                    string[] strArray2 = Convert.ToString(this.imageListBoxControl1.Items[this.imageListBoxControl1.SelectedIndices[i]]).Split(new char[] { '\n' });
-                    this.imageListBoxControl1.SetItemValue(strArray2[0], this.imageListBoxControl1.SelectedIndices[i]);
+                    string[] linkAndNote = Convert.ToString(this.imageListBoxControl1.Items[this.imageListBoxControl1.SelectedIndices[i]]).Split(new char[] { '\n' });
+                    this.imageListBoxControl1.SetItemValue(linkAndNote[0], this.imageListBoxControl1.SelectedIndices[i]);
                 }
             }
         }
@@ -305,30 +304,30 @@ namespace DataGet3
             try
             {
                 FileIO rfio = new FileIO();
-                string[] strArray = rfio.ReadFlashGotFile(path);
-                for (int i = 0; i <= (strArray.Length - 1); i++)
+                string[] links = rfio.ReadFlashGotFile(path);
+                for (int i = 0; i <= (links.Length - 1); i++)
                 {
-                    strArray[i] = Regex.Replace(strArray[i], @"\s", "");
-                    string str = strArray[i];
-                    if (Uri.IsWellFormedUriString(strArray[i], UriKind.Absolute))
+                    links[i] = Regex.Replace(links[i], @"\s", "");
+                    string navString = links[i];
+                    if (Uri.IsWellFormedUriString(links[i], UriKind.Absolute))
                     {
-                        strArray[i] = strArray[i].ToUpper();
+                        links[i] = links[i].ToUpper();
                         // A trailing ".HTML" is removed from both the lookup copy and the stored
                         // link. The icon is then taken from the extension before it; the removal
                         // is done on the upper-cased copy.
-                        if (strArray[i].EndsWith(".HTML"))
+                        if (links[i].EndsWith(".HTML"))
                         {
-                            strArray[i] = strArray[i].Substring(0, strArray[i].LastIndexOf("."));
-                            str = str.Substring(0, str.LastIndexOf("."));
+                            links[i] = links[i].Substring(0, links[i].LastIndexOf("."));
+                            navString = navString.Substring(0, navString.LastIndexOf("."));
                         }
                         try
                         {
-                            this.GetIcon(strArray[i]);
-                            this.imageListBoxControl1.Items.Add(str, this.imageList1.Images.Count - 1);
+                            this.GetIcon(links[i]);
+                            this.imageListBoxControl1.Items.Add(navString, this.imageList1.Images.Count - 1);
                         }
                         catch
                         {
-                            this.imageListBoxControl1.Items.Add(str, 1);
+                            this.imageListBoxControl1.Items.Add(navString, 1);
                         }
                     }
                 }
@@ -342,29 +341,28 @@ namespace DataGet3
         {
             try
             {
-                // This is the same array the caller passed in, not a copy. Entries are rewritten
-                // in place with whitespace stripped and upper-cased text.
-                string[] strArray = Args;
-                for (int i = 0; i <= (strArray.Length - 1); i++)
+                // Entries of the caller's array are rewritten in place with whitespace stripped
+                // and upper-cased text.
+                for (int i = 0; i <= (Args.Length - 1); i++)
                 {
-                    strArray[i] = Regex.Replace(strArray[i], @"\s", "");
-                    string str = strArray[i];
-                    if (Uri.IsWellFormedUriString(strArray[i], UriKind.Absolute))
+                    Args[i] = Regex.Replace(Args[i], @"\s", "");
+                    string navString = Args[i];
+                    if (Uri.IsWellFormedUriString(Args[i], UriKind.Absolute))
                     {
-                        strArray[i] = strArray[i].ToUpper();
-                        if (strArray[i].EndsWith(".HTML"))
+                        Args[i] = Args[i].ToUpper();
+                        if (Args[i].EndsWith(".HTML"))
                         {
-                            strArray[i] = strArray[i].Substring(0, strArray[i].LastIndexOf("."));
-                            str = str.Substring(0, str.LastIndexOf("."));
+                            Args[i] = Args[i].Substring(0, Args[i].LastIndexOf("."));
+                            navString = navString.Substring(0, navString.LastIndexOf("."));
                         }
                         try
                         {
-                            this.GetIcon(strArray[i]);
-                            this.imageListBoxControl1.Items.Add(str, this.imageList1.Images.Count - 1);
+                            this.GetIcon(Args[i]);
+                            this.imageListBoxControl1.Items.Add(navString, this.imageList1.Images.Count - 1);
                         }
                         catch
                         {
-                            this.imageListBoxControl1.Items.Add(str, 1);
+                            this.imageListBoxControl1.Items.Add(navString, 1);
                         }
                     }
                 }
@@ -402,11 +400,10 @@ namespace DataGet3
         private void GetIcon(string SearchString)
         {
             string filePath;
-            string str2 = SearchString.Substring(SearchString.LastIndexOf("."), SearchString.Length - SearchString.LastIndexOf("."));
-            RegistryPermission permission = new RegistryPermission(RegistryPermissionAccess.Read, "HKEY_CLASSES_ROOT");
-            str2 = str2.ToLower();
-            str2 = Convert.ToString(Registry.GetValue(@"HKEY_CLASSES_ROOT\" + str2, "", null));
-            filePath = Convert.ToString(Registry.GetValue(@"HKEY_CLASSES_ROOT\" + str2 + @"\DefaultIcon", "", null));
+            string fileType = SearchString.Substring(SearchString.LastIndexOf("."), SearchString.Length - SearchString.LastIndexOf("."));
+            fileType = fileType.ToLower();
+            fileType = Convert.ToString(Registry.GetValue(@"HKEY_CLASSES_ROOT\" + fileType, "", null));
+            filePath = Convert.ToString(Registry.GetValue(@"HKEY_CLASSES_ROOT\" + fileType + @"\DefaultIcon", "", null));
             // DefaultIcon values have the form "path,index". Only the path part is passed on;
             // without a ',' this throws.
             filePath = filePath.Substring(0, filePath.LastIndexOf(","));
@@ -460,18 +457,18 @@ namespace DataGet3
             {
                 if (this.barCheckItem3.Checked)
                 {
-                    string[] strArray = this.imageListBoxControl1.Items[0].Value.ToString().Split('\n')[0].Split(new char[] { '/' });
-                    string str = strArray[strArray.Length - 1];
+                    string[] pathParts = this.imageListBoxControl1.Items[0].Value.ToString().Split('\n')[0].Split(new char[] { '/' });
+                    string folderName = pathParts[pathParts.Length - 1];
                     try
                     {
                         // Remove throws when the segment has no '.'. The exception is swallowed,
                         // so the whole segment is used as the name.
-                        str = str.Remove(str.LastIndexOf('.'));
+                        folderName = folderName.Remove(folderName.LastIndexOf('.'));
                     }
                     catch
                     {
                     }
-                    this.barEditItem3.EditValue = str;
+                    this.barEditItem3.EditValue = folderName;
                 }
             }
             else
