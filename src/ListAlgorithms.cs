@@ -172,11 +172,9 @@ namespace DataGet3
         /// <returns></returns>
         public string DownloadLocation(TreeList tl)
         {
-            string s = null;
             TreeListColumn column = tl.Columns["downloadtarget"];
             // Only the first selected node is read. An empty selection throws.
-            s = tl.Selection[0].GetValue(column).ToString();
-            return s;
+            return tl.Selection[0].GetValue(column).ToString();
         }
 
         /// <summary>
@@ -410,31 +408,24 @@ namespace DataGet3
             TreeListColumn ltl = tl.Columns["decryptedlink"];
             TreeListColumn eta = tl.Columns["etatime"];
 
-            object o1 = percent;
-            object o2 = data[1];
-            object o3 = data[2];
-            object o4 = data[3];
-            object o5 = data[4];
-            object o6 = data[5];
-
             // Each column is written through both the indexer and SetValue. If the link is not
             // found, index is -1 and Nodes[-1] throws.
-            tl.Nodes[index][pc] = o1;
-            tl.Nodes[index].SetValue(pc, o1);
-            tl.Nodes[index][sp] = o2;
-            tl.Nodes[index].SetValue(sp, o2);
-            tl.Nodes[index][fs] = o3;
-            tl.Nodes[index].SetValue(fs, o3);
-            tl.Nodes[index][dws] = o4;
-            tl.Nodes[index].SetValue(dws, o4);
+            tl.Nodes[index][pc] = percent;
+            tl.Nodes[index].SetValue(pc, percent);
+            tl.Nodes[index][sp] = data[1];
+            tl.Nodes[index].SetValue(sp, data[1]);
+            tl.Nodes[index][fs] = data[2];
+            tl.Nodes[index].SetValue(fs, data[2]);
+            tl.Nodes[index][dws] = data[3];
+            tl.Nodes[index].SetValue(dws, data[3]);
             //ha először lett meghatározva a dekódolt link, akkor nem regisztrálhatja újra
             if(!findbydecrypted)
             {
-                tl.Nodes[index][ltl] = o5;
-                tl.Nodes[index].SetValue(ltl, o5);
+                tl.Nodes[index][ltl] = data[4];
+                tl.Nodes[index].SetValue(ltl, data[4]);
             }
-            tl.Nodes[index][eta] = o6;
-            tl.Nodes[index].SetValue(eta, o6);
+            tl.Nodes[index][eta] = data[5];
+            tl.Nodes[index].SetValue(eta, data[5]);
         }
         private delegate int DelegateCreateNds(TreeList tl, string[] data, int percent, int imageindex, bool totop);
         private delegate void DelegateDeleteDL(TreeListNode node);
@@ -532,7 +523,7 @@ namespace DataGet3
         }
         
         /// <summary>
-        /// 2023-03-03 10:41 : link halottá nyilvánítása, és listába helyezni
+        /// Link halottá nyilvánítása, és listába helyezni
         /// </summary>
         /// <param name="link"></param>
         public void DeadLink(string link)
@@ -679,13 +670,10 @@ namespace DataGet3
             if (tl.Nodes.IndexOf(tl.Selection[0]) != 0)
             {
                 tl.BeginUpdate();
-                int i;
-
                 // The loop walks the selection from last to first, each time putting the node at
                 // index 0. This keeps the selected nodes in their selection order at the top.
                 for (int a = tl.Selection.Count - 1; a >= 0; a--)
                 {
-                    i = tl.Nodes.IndexOf(tl.Selection[a]);
                     tl.SetNodeIndex(tl.Selection[a], 0);
                 }
                 tl.EndUpdate();
@@ -720,13 +708,10 @@ namespace DataGet3
             if (tl.Nodes.IndexOf(tl.Selection[tl.Selection.Count - 1]) != tl.Nodes.Count - 1)
             {
                 tl.BeginUpdate();
-                int i;
-
                 // The loop goes in forward order and sends each node to the last index, so the
                 // selected nodes end up at the bottom in selection order.
                 for (int a = 0; a <= tl.Selection.Count - 1; a++)
                 {
-                    i = tl.Nodes.IndexOf(tl.Selection[a]);
                     tl.SetNodeIndex(tl.Selection[a], tl.Nodes.Count - 1);
                 }
                 tl.EndUpdate();
