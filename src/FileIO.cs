@@ -794,57 +794,56 @@ namespace DataGet3
             Stream vStreamFileLft;
             StreamWriter fileWriter;
             string rw;
-            DevExpress.XtraTreeList.Columns.TreeListColumn tmr = new DevExpress.XtraTreeList.Columns.TreeListColumn();
+            DevExpress.XtraTreeList.Columns.TreeListColumn column;
             try
             {
                 vStreamFileLft = File.Open(Path.GetDirectoryName(Application.ExecutablePath) + "\\DataGet.lft", FileMode.Create, FileAccess.Write, FileShare.ReadWrite);
                 fileWriter = new StreamWriter(vStreamFileLft);
 
                 rw = null;
-                tmr = new DevExpress.XtraTreeList.Columns.TreeListColumn();
 
                 fileWriter.BaseStream.Seek(0, SeekOrigin.Begin);
                 if (f2.treeList1.Nodes.Count > 0)
                 {
                     for (int i = 0; i <= f2.treeList1.Nodes.Count - 1; i++)
                     {
-                        tmr = f2.treeList1.Columns["Link"];
-                        rw = f2.treeList1.Nodes[i].GetValue(tmr).ToString();
-                        tmr = f2.treeList1.Columns["%"];
-                        rw = rw + "|" + f2.treeList1.Nodes[i].GetValue(tmr).ToString();
-                        tmr = f2.treeList1.Columns["fullsize"];
+                        column = f2.treeList1.Columns["Link"];
+                        rw = f2.treeList1.Nodes[i].GetValue(column).ToString();
+                        column = f2.treeList1.Columns["%"];
+                        rw = rw + "|" + f2.treeList1.Nodes[i].GetValue(column).ToString();
+                        column = f2.treeList1.Columns["fullsize"];
                         try
                         {
-                            rw = rw + "|" + f2.treeList1.Nodes[i].GetValue(tmr).ToString();
+                            rw = rw + "|" + f2.treeList1.Nodes[i].GetValue(column).ToString();
                         }
                         catch
                         {
                             rw = rw + "| ";
                         }
-                        tmr = f2.treeList1.Columns["downloadedsize"];
+                        column = f2.treeList1.Columns["downloadedsize"];
                         try
                         {
-                            rw = rw + "|" + f2.treeList1.Nodes[i].GetValue(tmr).ToString();
+                            rw = rw + "|" + f2.treeList1.Nodes[i].GetValue(column).ToString();
                         }
                         catch
                         {
                             rw = rw + "| ";
                         }
-                        tmr = f2.treeList1.Columns["adddate"];
-                        rw = rw + "|" + f2.treeList1.Nodes[i].GetValue(tmr).ToString();
-                        tmr = f2.treeList1.Columns["note"];
+                        column = f2.treeList1.Columns["adddate"];
+                        rw = rw + "|" + f2.treeList1.Nodes[i].GetValue(column).ToString();
+                        column = f2.treeList1.Columns["note"];
                         try
                         {
-                            rw = rw + "|" + f2.treeList1.Nodes[i].GetValue(tmr).ToString();
+                            rw = rw + "|" + f2.treeList1.Nodes[i].GetValue(column).ToString();
                         }
                         catch
                         {
                             rw = rw + "| ";
                         }
-                        tmr = f2.treeList1.Columns["downloadtarget"];
+                        column = f2.treeList1.Columns["downloadtarget"];
                         try
                         {
-                            rw = rw + "|" + f2.treeList1.Nodes[i].GetValue(tmr).ToString();
+                            rw = rw + "|" + f2.treeList1.Nodes[i].GetValue(column).ToString();
                         }
                         catch
                         {
@@ -869,30 +868,29 @@ namespace DataGet3
 
                 rw = null;
                 fileWriter = new StreamWriter(vStreamFileLft);
-                tmr = new DevExpress.XtraTreeList.Columns.TreeListColumn();
 
                 fileWriter.BaseStream.Seek(0, SeekOrigin.Begin);
                 if (f2.treeList2.Nodes.Count > 0)
                 {
                     for (int i = 0; i <= f2.treeList2.Nodes.Count - 1; i++)
                     {
-                        tmr = f2.treeList2.Columns["Link"];
-                        rw = f2.treeList2.Nodes[i].GetValue(tmr).ToString();
-                        tmr = f2.treeList2.Columns["fullsize"];
-                        rw = rw + "|" + f2.treeList2.Nodes[i].GetValue(tmr).ToString();
-                        tmr = f2.treeList2.Columns["downloaddate"];
-                        rw = rw + "|" + f2.treeList2.Nodes[i].GetValue(tmr).ToString();
-                        tmr = f2.treeList2.Columns["note"];
+                        column = f2.treeList2.Columns["Link"];
+                        rw = f2.treeList2.Nodes[i].GetValue(column).ToString();
+                        column = f2.treeList2.Columns["fullsize"];
+                        rw = rw + "|" + f2.treeList2.Nodes[i].GetValue(column).ToString();
+                        column = f2.treeList2.Columns["downloaddate"];
+                        rw = rw + "|" + f2.treeList2.Nodes[i].GetValue(column).ToString();
+                        column = f2.treeList2.Columns["note"];
                         try
                         {
-                            rw = rw + "|" + f2.treeList2.Nodes[i].GetValue(tmr).ToString();
+                            rw = rw + "|" + f2.treeList2.Nodes[i].GetValue(column).ToString();
                         }
                         catch
                         {
                             rw = rw + "| ";
                         }
-                        tmr = f2.treeList2.Columns["downloadtarget"];
-                        rw = rw + "|" + f2.treeList2.Nodes[i].GetValue(tmr).ToString();
+                        column = f2.treeList2.Columns["downloadtarget"];
+                        rw = rw + "|" + f2.treeList2.Nodes[i].GetValue(column).ToString();
                         fileWriter.WriteLine(rw);
                     }
                 }
@@ -911,21 +909,20 @@ namespace DataGet3
 
                 rw = null;
                 fileWriter = new StreamWriter(vStreamFileLft);
-                tmr = new DevExpress.XtraTreeList.Columns.TreeListColumn();
 
                 fileWriter.BaseStream.Seek(0, SeekOrigin.Begin);
                 if (f2.treeList3.Nodes.Count > 0)
                 {
                     for (int i = 0; i <= f2.treeList3.Nodes.Count - 1; i++)
                     {
-                        tmr = f2.treeList3.Columns["Link"];
-                        rw = f2.treeList3.Nodes[i].GetValue(tmr).ToString();
-                        tmr = f2.treeList3.Columns["deletedate"];
-                        rw = rw + "|" + f2.treeList3.Nodes[i].GetValue(tmr).ToString();
-                        tmr = f2.treeList3.Columns["note"];
+                        column = f2.treeList3.Columns["Link"];
+                        rw = f2.treeList3.Nodes[i].GetValue(column).ToString();
+                        column = f2.treeList3.Columns["deletedate"];
+                        rw = rw + "|" + f2.treeList3.Nodes[i].GetValue(column).ToString();
+                        column = f2.treeList3.Columns["note"];
                         try
                         {
-                            rw = rw + "|" + f2.treeList3.Nodes[i].GetValue(tmr).ToString();
+                            rw = rw + "|" + f2.treeList3.Nodes[i].GetValue(column).ToString();
                         }
                         catch
                         {
