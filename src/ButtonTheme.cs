@@ -27,40 +27,40 @@ namespace DataGet3
             // cleared. Their indices follow GetFiles order, which is not guaranteed to be sorted.
             ImageSearch = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Skins", ThemeName, "List"));
 
-            foreach (string FilePaths in ImageSearch)
+            foreach (string FilePath in ImageSearch)
             {
-                frmMain.imageList1.Images.Add(new System.Drawing.Bitmap(FilePaths));
+                frmMain.imageList1.Images.Add(new System.Drawing.Bitmap(FilePath));
             }
 
             // NavBar images go into the same imageList1, so their indices start after the List
             // images.
             ImageSearch = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Skins", ThemeName, "NavBar"));
 
-            foreach (string FilePaths in ImageSearch)
+            foreach (string FilePath in ImageSearch)
             {
-                frmMain.imageList1.Images.Add(new System.Drawing.Bitmap(FilePaths));
+                frmMain.imageList1.Images.Add(new System.Drawing.Bitmap(FilePath));
             }
 
             ImageSearch = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Skins", ThemeName, "ToolTip"));
 
-            foreach (string FilePaths in ImageSearch)
+            foreach (string FilePath in ImageSearch)
             {
-                frmMain.ButtonTheme.Images.Add(new System.Drawing.Bitmap(FilePaths));
+                frmMain.ButtonTheme.Images.Add(new System.Drawing.Bitmap(FilePath));
             }
 
             ImageSearch = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Skins", ThemeName, "Buttons"));
 
-            foreach (string FilePaths in ImageSearch)
+            foreach (string FilePath in ImageSearch)
             {
-                frmMain.ButtonTheme.Images.Add(new System.Drawing.Bitmap(FilePaths));
+                frmMain.ButtonTheme.Images.Add(new System.Drawing.Bitmap(FilePath));
             }
 
 
             ImageSearch = Directory.GetFiles(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Skins", ThemeName, "Settings"));
 
-            foreach (string FilePaths in ImageSearch)
+            foreach (string FilePath in ImageSearch)
             {
-                frmMain.SettingsButton.Images.Add(new System.Drawing.Bitmap(FilePaths));
+                frmMain.SettingsButton.Images.Add(new System.Drawing.Bitmap(FilePath));
             }
 
 
@@ -87,9 +87,7 @@ namespace DataGet3
         public string LoadInfoPNG(string SkinName)
         {
             // Only builds the path and does not check that the file exists.
-            string InfoPNG = Path.GetDirectoryName(Application.ExecutablePath) + @"\Skins\" + SkinName + @"\info.png";
-
-            return InfoPNG;
+            return Path.GetDirectoryName(Application.ExecutablePath) + @"\Skins\" + SkinName + @"\info.png";
         }
 
 
